@@ -1,5 +1,5 @@
 using System.Reflection.Emit;
-using Harmony;
+using HarmonyLib;
 
 namespace DisplayAllTemps.Patches {
     [HarmonyPatch(typeof(GameUtil))]
