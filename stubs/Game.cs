@@ -18,7 +18,6 @@ public static class Debug
 
 public class BuildingDef
 {
-    public string PrefabID;
     public string[] MaterialCategory;
 }
 
@@ -26,7 +25,7 @@ public static class BuildingTemplates
 {
     public static BuildingDef CreateBuildingDef(string id, string[] construction_materials)
     {
-        return new BuildingDef { PrefabID = id, MaterialCategory = construction_materials };
+        return new BuildingDef { MaterialCategory = construction_materials };
     }
 }
 
