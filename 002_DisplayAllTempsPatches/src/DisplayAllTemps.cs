@@ -24,10 +24,10 @@ namespace DisplayAllTemps.Patches {
                 // "293.2".
                 string format = "##0.#";
                 // Both other units are derived from this single Kelvin value.
-                float num  = GameUtil.GetTemperatureConvertedToKelvin(temp);
-                string kelvin = num.ToString(format);
-                string celcius = GameUtil.GetTemperatureConvertedFromKelvin(num, GameUtil.TemperatureUnit.Celsius).ToString(format);
-                string fahren = GameUtil.GetTemperatureConvertedFromKelvin(num, GameUtil.TemperatureUnit.Fahrenheit).ToString(format);
+                float kelvinValue = GameUtil.GetTemperatureConvertedToKelvin(temp);
+                string kelvin = kelvinValue.ToString(format);
+                string celcius = GameUtil.GetTemperatureConvertedFromKelvin(kelvinValue, GameUtil.TemperatureUnit.Celsius).ToString(format);
+                string fahren = GameUtil.GetTemperatureConvertedFromKelvin(kelvinValue, GameUtil.TemperatureUnit.Fahrenheit).ToString(format);
 
                 string inQuestion;
                 string alsoDisplay;
